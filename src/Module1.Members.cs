@@ -6,25 +6,25 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	[FixedAddressValueType]
-	internal static bool bk;
+	internal static bool PerProcessInitialized;
 
 	[FixedAddressValueType]
-	internal static bool bm;
+	internal static bool NativeInitialized;
 
 	[FixedAddressValueType]
-	internal static bool bq;
+	internal static bool NativeStartupOwned;
 
 	[FixedAddressValueType]
-	internal static int bn;
+	internal static int InitCount;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* cp;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* cq;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static uint co;
+	internal static uint __exit_list_size;
 
 	// uint.MaxValue means unset.
 	[FixedAddressValueType]
@@ -40,7 +40,7 @@ internal partial class Module1
 	/// Constructs the converter in place: all 608 bytes zero, then a GC handle in the slot at
 	/// offset 4 for the last message.
 	/// </summary>
-	internal static unsafe CInnerConvertPDF* gv(CInnerConvertPDF* t)
+	internal static unsafe CInnerConvertPDF* ConstructInnerConvertPdf(CInnerConvertPDF* t)
 	{
 		for (var i = 0; i < sizeof(CInnerConvertPDF); i++)
 		{
@@ -53,7 +53,7 @@ internal partial class Module1
 	/// <summary>
 	/// The destructor: frees the GC handle at offset 4.
 	/// </summary>
-	internal static unsafe void gw(CInnerConvertPDF* t)
+	internal static unsafe void DestructInnerConvertPdf(CInnerConvertPDF* t)
 	{
 		FreeNativeHandle((NativeHandleSlot*)((byte*)t + 4));
 	}
@@ -62,7 +62,7 @@ internal partial class Module1
 	/// Copies value into buffer as NUL-terminated ANSI bytes; the caller's buffer must be large
 	/// enough. t is not read.
 	/// </summary>
-	internal static unsafe void ha(CInnerConvertPDF* t, string value, sbyte* buffer)
+	internal static unsafe void CopyToNativeBuffer(CInnerConvertPDF* t, string value, sbyte* buffer)
 	{
 		var ansi = Marshal.StringToHGlobalAnsi(value);
 		var i = 0;
@@ -89,12 +89,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void gh(object o)
+	internal static unsafe void AllocManagedHandle(object o)
 	{
 		ManagedHandle = GCHandle.ToIntPtr(GCHandle.Alloc(o)).ToPointer();
 	}
 
-	internal static unsafe void gj()
+	internal static unsafe void FreeManagedHandle()
 	{
 		GCHandle.FromIntPtr(new IntPtr(ManagedHandle)).Free();
 		ManagedHandle = null;
@@ -102,7 +102,7 @@ internal partial class Module1
 
 	internal static unsafe void _app_exit_callback()
 	{
-		RunExitList(ref cp, ref cq);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 	}
 
 	internal static unsafe void _exit_callback()
@@ -128,24 +128,24 @@ internal partial class Module1
 	}
 
 	// This build has no per-process and no native initializers.
-	internal static bool eu()
+	internal static bool HasPerProcessInitializers()
 	{
 		return false;
 	}
 
-	internal static bool ev()
+	internal static bool HasNativeInitializers()
 	{
 		return false;
 	}
 
-	internal static void ex()
+	internal static void InitializeDefaultAppDomain()
 	{
 	}
 
 	/// <summary>
 	/// The stages that RunManagedInit runs.
 	/// </summary>
-	internal static unsafe void fl(LanguageSupport* t)
+	internal static unsafe void RunInitStages(LanguageSupport* t)
 	{
 		ReportInitFailure(t);
 		_initatexit_m();

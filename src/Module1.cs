@@ -477,7 +477,7 @@ internal partial class Module1
 	internal static bool IsExitPending()
 	{
 		byte x;
-		if ((eu() && !bk) || (ev() && !bm && __native_startup_state == __enative_startup_state.__uninitialized))
+		if ((HasPerProcessInitializers() && !PerProcessInitialized) || (HasNativeInitializers() && !NativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized))
 		{
 			x = 1;
 		}
@@ -526,7 +526,7 @@ internal partial class Module1
 	internal static unsafe void ReportInitFailure(LanguageSupport* t)
 	{
 		SetNativeErrorMessage((NativeHandleSlot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		ex();
+		InitializeDefaultAppDomain();
 	}
 
 	[DebuggerStepThrough]
@@ -544,14 +544,14 @@ internal partial class Module1
 	internal static unsafe int OnAppDomainUnload(void* cookie)
 	{
 		_exit_callback();
-		bk = false;
-		if (bq)
+		PerProcessInitialized = false;
+		if (NativeStartupOwned)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			bq = false;
+			NativeStartupOwned = false;
 		}
-		bm = false;
+		NativeInitialized = false;
 		return 0;
 	}
 
@@ -563,11 +563,11 @@ internal partial class Module1
 		// caller run the exit callbacks when several unload events fire.
 		if (ShutdownRequested != 0 && Interlocked.Exchange(ref ExitGuardFlag, 1) == 0)
 		{
-			// The counter bn is decremented before the callback, so only the call that brings it
-			// to zero runs the final cleanup OnAppDomainUnload.
-			var b = Interlocked.Decrement(ref bn) == 0;
+			// The counter InitCount is decremented before the callback, so only the call that brings
+			// it to zero runs the final cleanup OnAppDomainUnload.
+			var isLast = Interlocked.Decrement(ref InitCount) == 0;
 			_app_exit_callback();
-			if (b)
+			if (isLast)
 			{
 				OnAppDomainUnload(null);
 			}
@@ -582,9 +582,9 @@ internal partial class Module1
 		// replacing it, so the cause of the load error is kept.
 		try
 		{
-			var b = Interlocked.Decrement(ref bn) == 0;
+			var isLast = Interlocked.Decrement(ref InitCount) == 0;
 			RunAppExitCallback();
-			if (b)
+			if (isLast)
 			{
 				OnAppDomainUnload(null);
 			}
@@ -620,10 +620,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref bn);
+				Interlocked.Increment(ref InitCount);
 				flag = true;
 			}
-			fl(t);
+			RunInitStages(t);
 		}
 		catch (Exception innerException)
 		{
@@ -734,7 +734,7 @@ internal partial class Module1
 		{
 			var obj = new object();
 			ManagedHandle = null;
-			gh(obj);
+			AllocManagedHandle(obj);
 			NestingDepth = 0;
 		}
 		NestingDepth++;
@@ -754,7 +754,7 @@ internal partial class Module1
 		NestingDepth--;
 		if (NestingDepth == 0)
 		{
-			gj();
+			FreeManagedHandle();
 		}
 	}
 
@@ -769,9 +769,9 @@ internal partial class Module1
 			// recorded next to it. The list pointers are stored encoded, and begin and end are
 			// equal, meaning the list is empty.
 			var intPtr = Marshal.AllocHGlobal(128);
-			cp = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
-			cq = cp;
-			co = 32U;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32U;
 			result = 1;
 		}
 		return result;
@@ -820,9 +820,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Allocates 608 bytes of raw memory and constructs the object in place with gv. If
-	/// construction throws, the finally block frees the memory, so no half-built object leaks. A
-	/// failed allocation returns null instead.
+	/// Allocates 608 bytes of raw memory and constructs the object in place with
+	/// ConstructInnerConvertPdf. If construction throws, the finally block frees the memory, so no
+	/// half-built object leaks. A failed allocation returns null instead.
 	/// </summary>
 	internal static unsafe CConvertPDF* createConvertPDFInstance()
 	{
@@ -833,7 +833,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = gv(ptr);
+				result = ConstructInnerConvertPdf(ptr);
 				flag = true;
 			}
 			else
@@ -858,13 +858,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the destructor gw before the memory is freed; a null pointer is ignored.
+	/// Runs the destructor DestructInnerConvertPdf before the memory is freed; a null pointer is
+	/// ignored.
 	/// </summary>
 	internal static unsafe void DestroyInnerConvertPdf(CInnerConvertPDF* t)
 	{
 		if (t != null)
 		{
-			gw(t);
+			DestructInnerConvertPdf(t);
 			delete(t);
 		}
 	}
@@ -952,7 +953,7 @@ internal partial class Module1
 			OUTPUT(3, ex.Message);
 			// The message is copied into the native buffer at offset 12 and also into the GC
 			// handle at offset 4, so both native and managed callers can read the last error.
-			ha(t, ex.Message, (sbyte*)((byte*)t + 12));
+			CopyToNativeBuffer(t, ex.Message, (sbyte*)((byte*)t + 12));
 			SetNativeErrorMessage((NativeHandleSlot*)((byte*)t + 4), ex.Message);
 			result = 0;
 		}
@@ -1000,7 +1001,7 @@ internal partial class Module1
 			*(int*)((byte*)t + 8) = (int)GetLastError();
 			OUTPUT(3, "Error automating PowerPoint...");
 			OUTPUT(3, ex.Message);
-			ha(t, ex.Message, (sbyte*)((byte*)t + 12));
+			CopyToNativeBuffer(t, ex.Message, (sbyte*)((byte*)t + 12));
 			var message = ex.Message;
 			var ptr = (NativeHandleSlot*)((byte*)t + 4);
 			var intPtr = new IntPtr(*(int*)ptr);
@@ -1058,7 +1059,7 @@ internal partial class Module1
 			*(int*)((byte*)t + 8) = (int)GetLastError();
 			OUTPUT(3, "Error automating Word...");
 			OUTPUT(3, ex.Message);
-			ha(t, ex.Message, (sbyte*)((byte*)t + 12));
+			CopyToNativeBuffer(t, ex.Message, (sbyte*)((byte*)t + 12));
 			var message = ex.Message;
 			var ptr = (NativeHandleSlot*)((byte*)t + 4);
 			var intPtr = new IntPtr(*(int*)ptr);
@@ -1107,9 +1108,9 @@ internal partial class Module1
 			value = Missing.Value;
 			applicationClass = new Word.ApplicationClass();
 			applicationClass.Visible = false;
-			// ha copies the managed version string into the native buffer tc_ver; the caller must
-			// provide a buffer large enough for it.
-			ha(t, applicationClass.Version, tc_ver);
+			// CopyToNativeBuffer copies the managed version string into the native buffer tc_ver; the
+			// caller must provide a buffer large enough for it.
+			CopyToNativeBuffer(t, applicationClass.Version, tc_ver);
 			OUTPUT(1, "doc " + applicationClass.Version);
 			QuitWordIfIdle(t, applicationClass, value, value, value);
 			Marshal.ReleaseComObject(applicationClass);
@@ -1160,7 +1161,7 @@ internal partial class Module1
 		{
 			value = Missing.Value;
 			applicationClass = new Excel.ApplicationClass();
-			ha(t, applicationClass.Version, tc_ver);
+			CopyToNativeBuffer(t, applicationClass.Version, tc_ver);
 			OUTPUT(1, "xls " + applicationClass.Version);
 			QuitExcelIfIdle(t, applicationClass);
 			Marshal.ReleaseComObject(applicationClass);
@@ -1207,7 +1208,7 @@ internal partial class Module1
 		{
 			applicationClass = new PowerPoint.ApplicationClass();
 			OUTPUT(1, "ppt " + applicationClass.Version);
-			ha(t, applicationClass.Version, tc_ver);
+			CopyToNativeBuffer(t, applicationClass.Version, tc_ver);
 			QuitPowerPointIfIdle(t, applicationClass);
 			OUTPUT(1, "GetPPT Version Close Start");
 			Marshal.ReleaseComObject(applicationClass);
