@@ -1,5 +1,5 @@
 using Standard;
-using b;
+using CrtImplementationDetails;
 using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;

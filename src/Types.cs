@@ -85,7 +85,7 @@ namespace Standard
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	// The C++ runtime's types.
 	internal static class Progress

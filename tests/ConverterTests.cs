@@ -46,7 +46,7 @@ public unsafe class ConverterTests : IDisposable
 		Assert.Equal(0, Module1.fnConvertPDF());
 		Assert.True(t != null);
 		Assert.Equal(0, *(int*)((byte*)t + 524));
-		Assert.Null(Module1.GetNativeErrorMessage((b.NativeHandleSlot*)((byte*)t + 4)));
+		Assert.Null(Module1.GetNativeErrorMessage((CrtImplementationDetails.NativeHandleSlot*)((byte*)t + 4)));
 	}
 
 	[Theory]
@@ -94,6 +94,6 @@ public unsafe class ConverterTests : IDisposable
 		Assert.Equal(0, Convert(kind, input, Path.Combine(folder, "out.pdf")));
 		var message = new string((sbyte*)((byte*)t + 12));
 		Assert.Contains(input, message);
-		Assert.Equal(message, Module1.GetNativeErrorMessage((b.NativeHandleSlot*)((byte*)t + 4)));
+		Assert.Equal(message, Module1.GetNativeErrorMessage((CrtImplementationDetails.NativeHandleSlot*)((byte*)t + 4)));
 	}
 }
