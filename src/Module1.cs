@@ -426,7 +426,7 @@ internal partial class Module1
 	/// vcclrit reason is set. Otherwise it is true only when the DllMain reason is neither 0 nor 1.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsProcessDetaching()
+	internal static bool IsSafeForManagedCode()
 	{
 		byte b;
 		if (__native_dllmain_reason != uint.MaxValue)
@@ -474,7 +474,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsExitPending()
+	internal static bool IsInitializationPending()
 	{
 		byte x;
 		if ((HasPerProcessInitializers() && !PerProcessInitialized) || (HasNativeInitializers() && !NativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized))
