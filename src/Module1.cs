@@ -469,7 +469,7 @@ internal partial class Module1
 	internal static unsafe int KeepAliveCookie(void* cookie)
 	{
 		// The argument is ignored and the method always returns 0.
-		GC.KeepAlive(2147483647);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
@@ -761,9 +761,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_m()
 	{
-		var b = true;
 		var result = 0;
-		if (TryEnsureManagedHandle() == b)
+		if (TryEnsureManagedHandle())
 		{
 			// 128 bytes holds 32 four-byte function pointers, which matches the capacity 32
 			// recorded next to it. The list pointers are stored encoded, and begin and end are
@@ -780,8 +779,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		var b = true;
-		if (TryEnsureManagedHandle() == b)
+		if (TryEnsureManagedHandle())
 		{
 			// Allocates the same 128-byte, 32-entry exit list, but for this app domain. It returns
 			// 1 even when the handle could not be obtained.
@@ -880,9 +878,7 @@ internal partial class Module1
 		object value = null;
 		Excel.ApplicationClass applicationClass = null;
 		int result;
-		Exception ex;
 		Workbook workbook = null;
-		ex = null;
 		try
 		{
 			*(int*)((byte*)t + 528) = 1;
@@ -945,9 +941,8 @@ internal partial class Module1
 				}
 			}
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			ex = ex2;
 			*(int*)((byte*)t + 8) = (int)GetLastError();
 			OUTPUT(3, "Error automating Excel...");
 			OUTPUT(3, ex.Message);
@@ -972,11 +967,9 @@ internal partial class Module1
 	{
 		PowerPoint.ApplicationClass applicationClass = null;
 		_Presentation presentation = null;
-		Exception ex = null;
 		try
 		{
 			OUTPUT(1, "Start PowerPoint");
-			var value = Missing.Value;
 			applicationClass = new PowerPoint.ApplicationClass();
 			OUTPUT(1, applicationClass.Version);
 			OUTPUT(1, "Open PowerPoint");
@@ -995,18 +988,13 @@ internal partial class Module1
 			GC.Collect();
 			return 1;
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			ex = ex2;
 			*(int*)((byte*)t + 8) = (int)GetLastError();
 			OUTPUT(3, "Error automating PowerPoint...");
 			OUTPUT(3, ex.Message);
 			CopyToNativeBuffer(t, ex.Message, (sbyte*)((byte*)t + 12));
-			var message = ex.Message;
-			var ptr = (NativeHandleSlot*)((byte*)t + 4);
-			var intPtr = new IntPtr(*(int*)ptr);
-			var gchandle = (GCHandle)intPtr;
-			gchandle.Target = message;
+			SetNativeErrorMessage((NativeHandleSlot*)((byte*)t + 4), ex.Message);
 		}
 		// This is reached only after a failure; the half-second pause gives PowerPoint time to
 		// settle before the caller retries or starts again.
@@ -1024,7 +1012,6 @@ internal partial class Module1
 		Word.ApplicationClass applicationClass = null;
 		_Document document = null;
 		Documents documents = null;
-		Exception ex = null;
 		try
 		{
 			value = Missing.Value;
@@ -1053,18 +1040,13 @@ internal partial class Module1
 			GC.Collect();
 			return 1;
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			ex = ex2;
 			*(int*)((byte*)t + 8) = (int)GetLastError();
 			OUTPUT(3, "Error automating Word...");
 			OUTPUT(3, ex.Message);
 			CopyToNativeBuffer(t, ex.Message, (sbyte*)((byte*)t + 12));
-			var message = ex.Message;
-			var ptr = (NativeHandleSlot*)((byte*)t + 4);
-			var intPtr = new IntPtr(*(int*)ptr);
-			var gchandle = (GCHandle)intPtr;
-			gchandle.Target = message;
+			SetNativeErrorMessage((NativeHandleSlot*)((byte*)t + 4), ex.Message);
 		}
 		return 0;
 	}
@@ -1077,7 +1059,6 @@ internal partial class Module1
 	{
 		OUTPUT(1, "GetWordVersion");
 		var result = 0;
-		int result2;
 		try
 		{
 			result = GetWordVersionProc(t, tc_ver);
@@ -1085,8 +1066,7 @@ internal partial class Module1
 		catch (Exception ex)
 		{
 			OUTPUT(3, ex.Message);
-			result2 = 0;
-			return result2;
+			return 0;
 		}
 		return result;
 	}
@@ -1099,8 +1079,6 @@ internal partial class Module1
 	{
 		Word.ApplicationClass applicationClass = null;
 		object value = null;
-		applicationClass = null;
-		Exception ex = null;
 		OUTPUT(1, "GetWordVersionProc");
 		int result;
 		try
@@ -1116,9 +1094,8 @@ internal partial class Module1
 			Marshal.ReleaseComObject(applicationClass);
 			GC.Collect();
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			ex = ex2;
 			OUTPUT(3, ex.Message);
 			result = 0;
 			return result;
@@ -1130,7 +1107,6 @@ internal partial class Module1
 	{
 		OUTPUT(1, "GetExcelVersion");
 		var result = 0;
-		int result2;
 		try
 		{
 			result = GetExcelVersionProc(t, tc_ver);
@@ -1138,8 +1114,7 @@ internal partial class Module1
 		catch (Exception ex)
 		{
 			OUTPUT(3, ex.Message);
-			result2 = 0;
-			return result2;
+			return 0;
 		}
 		return result;
 	}
@@ -1151,15 +1126,10 @@ internal partial class Module1
 	internal static unsafe int GetExcelVersionProc(CInnerConvertPDF* t, sbyte* tc_ver)
 	{
 		Excel.ApplicationClass applicationClass = null;
-		Exception ex = null;
 		int result;
-		object value = null;
-		applicationClass = null;
-		ex = null;
 		OUTPUT(1, "GetExcelVersionProc");
 		try
 		{
-			value = Missing.Value;
 			applicationClass = new Excel.ApplicationClass();
 			CopyToNativeBuffer(t, applicationClass.Version, tc_ver);
 			OUTPUT(1, "xls " + applicationClass.Version);
@@ -1167,9 +1137,8 @@ internal partial class Module1
 			Marshal.ReleaseComObject(applicationClass);
 			GC.Collect();
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			ex = ex2;
 			OUTPUT(3, ex.Message);
 			result = 0;
 			return result;
@@ -1181,7 +1150,6 @@ internal partial class Module1
 	{
 		OUTPUT(1, "GetPowerPointVersion");
 		var result = 0;
-		int result2;
 		try
 		{
 			result = GetPowerPointVersionProc(t, tc_ver);
@@ -1189,8 +1157,7 @@ internal partial class Module1
 		catch (Exception ex)
 		{
 			OUTPUT(3, ex.Message);
-			result2 = 0;
-			return result2;
+			return 0;
 		}
 		return result;
 	}
