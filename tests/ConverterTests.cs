@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Runs each job as the native caller does: a converter from createConvertPDFInstance, one call on
+/// Runs each call as the native caller does: a converter from createConvertPDFInstance, one call on
 /// it, then DestroyInnerConvertPdf. Under Mono every conversion writes its PDF and then fails at
 /// Marshal.ReleaseComObject, which refuses the Office stand-in's objects, so these tests read the
 /// PDF and the converter's fields rather than a result of 1.
